@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class DestoryMagnet : MonoBehaviour {
+	private GameObject planPosition;
+	void Start () {
+		planPosition=GameObject.Find("EnginePlayer");
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// Follows the player and ends the power-up 10 s after magnetCurrentTime; the next frame
+		// destroys the ring and resets CreateMagnet.temp so a new one can spawn.
+		if(PowerUp.magnetPowerUpStatus){
+			if(PlayerController.playerState){
+				transform.position=new Vector3(planPosition.transform.position.x,planPosition.transform.position.y,-0.02f);
+				if(PowerUp.magnetCurrentTime+10f>Time.time){
+					PowerUp.magnetPowerUpStatus=true;
+				}else{
+					PowerUp.magnetPowerUpStatus=false;
+				}
+			}
+		}else{
+			Destroy(gameObject);
+			CreateMagnet.temp=0;
+		}
+		// Removes the ring once the player object is gone.
+		if (planPosition==null) {
+			Destroy(gameObject);
+		}
+	}
+}
