@@ -14,7 +14,7 @@ public class ScoreBoard : MonoBehaviour {
 
         totalDistance.text = "METER " + PlayerPrefs.GetInt("maxdistance");
         totalHighScore.text = "HIGH SCORE " + PlayerPrefs.GetInt("highscore");
-        totalCoins.text = System.String.Empty + PlayerPrefs.GetInt("totalcoins");
+        totalCoins.text = System.String.Empty + PlayerPrefs.GetInt("totalCoins");
 	}
 	
 	// Update is called once per frame
