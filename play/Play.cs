@@ -104,7 +104,7 @@ public static class Play
 
 	static void Frames(float seconds)
 	{
-		for (int i = (int)Math.Round(seconds / Engine.frameTime); i > 0 && !Application.hasQuit; i--)
+		for (int i = (int)Math.Round(seconds / Engine.frameTime); i > 0; i--)
 		{
 			Engine.Frame();
 		}
