@@ -35,10 +35,10 @@ namespace UnityEngine
 
 		public static IEnumerable<GameObject> Live()
 		{
-			return objects.Where(g => !g.destroyed);
+			return objects;
 		}
 
-		public static void Log(string what)
+		internal static void Log(string what)
 		{
 			if (!building)
 			{
