@@ -23,7 +23,7 @@ namespace UnityEngine
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		static readonly List<Call> calls = new List<Call>();
 		static readonly List<GameObject> doomed = new List<GameObject>();
-		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
+		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 		internal static long frames;
 		static bool building;
 
@@ -95,7 +95,10 @@ namespace UnityEngine
 				{
 					calls.Remove(call);
 				}
-				call.due += call.repeatRate;
+				else
+				{
+					call.due += call.repeatRate;
+				}
 				if (!call.script.Gone)
 				{
 					Send(call.script, call.method);
@@ -112,10 +115,7 @@ namespace UnityEngine
 		// As in Unity, an object destroyed during a frame goes at the frame's end.
 		internal static void Destroy(GameObject gameObject)
 		{
-			if (!doomed.Contains(gameObject))
-			{
-				doomed.Add(gameObject);
-			}
+			doomed.Add(gameObject);
 		}
 
 		// The frame's end: removes the destroyed objects and tells what was shown or hidden.
@@ -139,7 +139,7 @@ namespace UnityEngine
 		// Finds a message by name, private ones included, as Unity does.
 		internal static void Send(MonoBehaviour script, string message, object value = null)
 		{
-			string key = script.GetType().FullName + "." + message;
+			(Type, string) key = (script.GetType(), message);
 			MethodInfo method;
 			if (!methods.TryGetValue(key, out method))
 			{
