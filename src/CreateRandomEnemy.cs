@@ -14,9 +14,9 @@ public class CreateRandomEnemy : MonoBehaviour {
 	}
 	private void  CreateEnemy(){
 		if(PlayerController.playerState ){
-			if(enemyTime<15f){
+			if(Time.time-enemyTime<15f){
 				Instantiate(enmeies[Random.Range(0,4)],new Vector3(Random.Range(-2.8f,2.8f),this.transform.position.y,-0.02f),Quaternion.identity);
-			}if(enemyTime<30f){
+			}else if(Time.time-enemyTime<30f){
 				Instantiate(enmeies[Random.Range(0,12)],new Vector3(Random.Range(-2.8f,2.8f),this.transform.position.y,-0.02f),Quaternion.identity);
 			}
 			else{

@@ -190,7 +190,7 @@ public class PlayerController : MonoBehaviour {
     }
 
 
-    void FixedUpdate()
+    void LateUpdate()
     {
         if (playerState)
         {

@@ -52,7 +52,7 @@ public class QuitApplication : MonoBehaviour {
         {
             //Quit Application
             Application.Quit();
-            fire1.SetActive(false);
+            fire2.SetActive(false);
 
         }
         else if (this.gameObject.name == "no")
@@ -66,7 +66,7 @@ public class QuitApplication : MonoBehaviour {
 
 			abcd_.SetActive(true);
 			
-            fire2.SetActive(false);
+            fire1.SetActive(false);
         }
     }
 

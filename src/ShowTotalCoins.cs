@@ -73,6 +73,9 @@ public class ShowTotalCoins : MonoBehaviour {
         if (PlayerPrefs.GetInt("totalCoins") < 10)
         {
             unit(PlayerPrefs.GetInt("totalCoins"));
+            ten(0);
+            hundred(0);
+            thousand(0);
         }
 
         else if (PlayerPrefs.GetInt("totalCoins") >= 10 && PlayerPrefs.GetInt("totalCoins") < 100)
@@ -83,6 +86,8 @@ public class ShowTotalCoins : MonoBehaviour {
             // For a two-digit total the quotient is the tens digit; 47 / 10 = 4.
             quotient = PlayerPrefs.GetInt("totalCoins") / 10;
             ten(quotient);
+            hundred(0);
+            thousand(0);
         }
         else if (PlayerPrefs.GetInt("totalCoins") >= 100 && PlayerPrefs.GetInt("totalCoins") < 1000)
         {
@@ -95,6 +100,7 @@ public class ShowTotalCoins : MonoBehaviour {
             ten(digitValue);
             quotient = quotient / 10;
             hundred(quotient);
+            thousand(0);
         }
         else
         {

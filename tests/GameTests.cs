@@ -7,8 +7,9 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Each test starts the game as play/ does and acts through its commands. The scripts share statics that only a new
-// run of the program would reset, so each test resets them and starts on its own saved-values file.
+// Each test starts the game as play/ does and acts through its commands. The scripts and the engine's clock share
+// statics that only a new run of the program would reset, so each test resets them and starts on its own saved-values
+// file.
 public class GameTests : IDisposable
 {
 	readonly StringWriter output = new StringWriter();
@@ -19,6 +20,7 @@ public class GameTests : IDisposable
 		string saved = Path.Combine(AppContext.BaseDirectory, "TestPlayerPrefs.txt");
 		File.Delete(saved);
 		PlayerPrefs.path = saved;
+		Engine.frames = 0;
 		PlayerController.playerState = true;
 		PlayerController.distance = 0;
 		CreateEnemy.enemyState = true;
@@ -111,6 +113,9 @@ public class GameTests : IDisposable
 		Assert.Equal("HIGH SCORE 7", Text("totalHighScore"));
 		Assert.Equal("472", Text("totalCoins"));
 		Assert.Equal("thousand0 hundred4 ten7 unit2", ShownDigits());
+		PlayerPrefs.SetInt("totalCoins", 7);
+		Run("wait 0.1");
+		Assert.Equal("thousand0 hundred0 ten0 unit7", ShownDigits());
 	}
 
 	static string ShownDigits()
@@ -196,7 +201,7 @@ public class GameTests : IDisposable
 	public void EnemyPoolsFollowTheirWindowsThenRandomEnemiesFrom120Seconds()
 	{
 		float start = Time.time;
-		Run("load 1", "wait 125");
+		Run("load 1", "wait 140");
 		string[] pools = { "smallEnemy", "biggerEnemy", "twoBiggerEnemy", "threeBiggerEnemy", "fourBiggerEnemy", "bigEnemy1_", "bigEnemy1_", "bigEnemy1_" };
 		int[][] indices = { new[] { 0, 4 }, new[] { 6, 11 }, new[] { 13, 16 } };
 		var waves = Made().Where(m => !m.name.StartsWith("fireBall") && !m.name.StartsWith("randomEnemy")).Select(m => (age: m.time - start, m.name)).ToArray();
@@ -211,7 +216,9 @@ public class GameTests : IDisposable
 			}
 		}
 		Assert.All(Made().Where(m => m.name.StartsWith("randomEnemy")), m => Assert.True(m.time - start >= 119.99f));
-		Assert.InRange(Made().Count(m => m.name.StartsWith("randomEnemy")), 10, 22);
+		// One a call, from the whole pool: the pool follows the time since the level began, not the time it began at.
+		Assert.Equal(41, Made().Count(m => m.name.StartsWith("randomEnemy")));
+		Assert.Contains(Made(), m => m.name.StartsWith("randomEnemy") && int.Parse(m.name.Substring("randomEnemy".Length)) >= 12);
 	}
 
 	[Fact]

@@ -24,7 +24,7 @@ namespace UnityEngine
 		static readonly List<Call> calls = new List<Call>();
 		static readonly List<GameObject> doomed = new List<GameObject>();
 		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
-		internal static long frames;
+		public static long frames;
 		static bool building;
 
 		// A template outside the scene: only its clones run.
@@ -78,7 +78,7 @@ namespace UnityEngine
 			{
 				input();
 			}
-			foreach (string message in new[] { "FixedUpdate", "Update" })
+			foreach (string message in new[] { "Update", "LateUpdate" })
 			{
 				foreach (MonoBehaviour script in scripts)
 				{
