@@ -215,10 +215,11 @@ public class GameTests : IDisposable
 				Assert.InRange(int.Parse(wave.name.Substring(pools[window].Length)), indices[window - 5][0], indices[window - 5][1]);
 			}
 		}
-		Assert.All(Made().Where(m => m.name.StartsWith("randomEnemy")), m => Assert.True(m.time - start >= 119.99f));
+		var random = Made().Where(m => m.name.StartsWith("randomEnemy")).ToArray();
+		Assert.All(random, m => Assert.True(m.time - start >= 119.99f));
 		// One a call, from the whole pool: the pool follows the time since the level began, not the time it began at.
-		Assert.Equal(41, Made().Count(m => m.name.StartsWith("randomEnemy")));
-		Assert.Contains(Made(), m => m.name.StartsWith("randomEnemy") && int.Parse(m.name.Substring("randomEnemy".Length)) >= 12);
+		Assert.Equal(41, random.Length);
+		Assert.Contains(random, m => int.Parse(m.name.Substring("randomEnemy".Length)) >= 12);
 	}
 
 	[Fact]
