@@ -4,7 +4,7 @@ public class CreateEnemyPatch : MonoBehaviour {
 
 
 
-	private GUIText patchCountText3;
+	private GUIText patchCountText;
 	/// <summary>
 	/// PlayerPrefs "patchcount" holds the saved count; this is re-read on every press.
 	/// </summary>
@@ -13,8 +13,8 @@ public class CreateEnemyPatch : MonoBehaviour {
 	public static bool patchState;
 	public static bool canCreatePatch;
 	void Start () {
-		patchCountText3=GameObject.Find("EnemyPatchCountGUIText").GetComponent<GUIText>();
-		patchCountText3.text=""+PlayerPrefs.GetInt("patchcount");
+		patchCountText=GameObject.Find("EnemyPatchCountGUIText").GetComponent<GUIText>();
+		patchCountText.text=""+PlayerPrefs.GetInt("patchcount");
 	}
 
 	void Update () {
@@ -24,7 +24,7 @@ public class CreateEnemyPatch : MonoBehaviour {
 			Spawn_EnemyPatch();
 			Destory_All_Other_GameObject();
 		}
-		setText_Allignment(patchCountText3);
+		setText_Allignment(patchCountText);
 	}
 	void OnMouseDown(){
 		if(PlayerController.playerState){
@@ -52,7 +52,7 @@ public class CreateEnemyPatch : MonoBehaviour {
 		}
 	}
 	private void ShowPatchCount(){
-		patchCountText3.text=""+PlayerPrefs.GetInt("patchcount");
+		patchCountText.text=""+PlayerPrefs.GetInt("patchcount");
 	}
 	private void Destory_All_Other_GameObject(){
 		CreateEnemy.enemyState=false;

@@ -3,16 +3,16 @@ using UnityEngine;
 public class CreateMagnet : MonoBehaviour {
 
 	public GameObject megnetRing;
-	public static float temp;
+	public static float magnetRingCount;
 	void Start () {
 		
 	}
 	
 	void Update () {
-		// temp guards against a second ring per activation; DestoryMagnet resets it to 0.
-		if(PowerUp.magnetPowerUpStatus && temp==0){
+		// magnetRingCount guards against a second ring per activation; DestoryMagnet resets it to 0.
+		if(PowerUp.magnetPowerUpStatus && magnetRingCount==0){
 			Instantiate(megnetRing,new Vector3(transform.position.x,transform.position.y,-0.06f),Quaternion.identity);
-			temp++;
+			magnetRingCount++;
 			// Starts the ten-second window DestoryMagnet checks.
 			PowerUp.magnetCurrentTime=Time.time;
 		}

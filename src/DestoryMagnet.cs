@@ -9,7 +9,7 @@ public class DestoryMagnet : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Follows the player and ends the power-up 10 s after magnetCurrentTime; the next frame
-		// destroys the ring and resets CreateMagnet.temp so a new one can spawn.
+		// destroys the ring and resets CreateMagnet.magnetRingCount so a new one can spawn.
 		if(PowerUp.magnetPowerUpStatus){
 			if(PlayerController.playerState){
 				transform.position=new Vector3(planPosition.transform.position.x,planPosition.transform.position.y,-0.02f);
@@ -21,7 +21,7 @@ public class DestoryMagnet : MonoBehaviour {
 			}
 		}else{
 			Destroy(gameObject);
-			CreateMagnet.temp=0;
+			CreateMagnet.magnetRingCount=0;
 		}
 		// Removes the ring once the player object is gone.
 		if (planPosition==null) {

@@ -8,17 +8,17 @@ public class DestoryRocketBlast : MonoBehaviour
 
 	private float rocketSpeed = 8f;
 
-	private static SoundManager rocketBlastSound;
+	private static SoundManager rocketBlastSoundMyInstance;
 
-	public static SoundManager rocketBlastSound1
+	public static SoundManager rocketBlastSoundInstance
 	{
 		get
 		{
-			if (rocketBlastSound == null)
+			if (rocketBlastSoundMyInstance == null)
 			{
-				rocketBlastSound = Object.FindObjectOfType(typeof(SoundManager)) as SoundManager;
+				rocketBlastSoundMyInstance = Object.FindObjectOfType(typeof(SoundManager)) as SoundManager;
 			}
-			return rocketBlastSound;
+			return rocketBlastSoundMyInstance;
 		}
 	}
 
@@ -62,6 +62,6 @@ public class DestoryRocketBlast : MonoBehaviour
 		GameObject explosion = Object.Instantiate(rocketBlastExplosion, new Vector3(base.transform.position.x, base.transform.position.y, -0.02f), Quaternion.identity) as GameObject;
 		explosion.transform.localScale = new Vector3(x, y, z);
 		// Each explosion also plays the explosion sound through the cached SoundManager.
-		rocketBlastSound1.ExplosionSound_Method();
+		rocketBlastSoundInstance.ExplosionSound_Method();
 	}
 }

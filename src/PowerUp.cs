@@ -16,14 +16,14 @@ public class PowerUp : MonoBehaviour {
     public static bool patchCountPowerUpStatus;
 
 
-    private GUIText patchCountText2;
+    private GUIText patchCountText;
     private GUIText FireBlastCountGUIText;
 
     public static int bulletRand = 0;
     private int FireBlastCount;
     void Start()
     {
-        patchCountText2 = GameObject.Find("EnemyPatchCountGUIText").GetComponent<GUIText>();
+        patchCountText = GameObject.Find("EnemyPatchCountGUIText").GetComponent<GUIText>();
         FireBlastCountGUIText = GameObject.Find("EnemyBombCountGUIText").GetComponent<GUIText>();
 
     }
@@ -67,7 +67,7 @@ public class PowerUp : MonoBehaviour {
             CreateEnemyPatch.patchCount++;
             PlayerPrefs.SetInt("patchcount", CreateEnemyPatch.patchCount);
             // Shows the value just written back, so the label matches what is saved.
-            patchCountText2.text = "" + PlayerPrefs.GetInt("patchcount");
+            patchCountText.text = "" + PlayerPrefs.GetInt("patchcount");
             Destroy(gameObject);
         }
         if (gameObject.CompareTag("FirePowerUp") && colliderObj.gameObject.name == "EnginePlayer")

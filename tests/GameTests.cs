@@ -27,7 +27,7 @@ public class GameTests : IDisposable
 		CreateEnemyPatch.canCreatePatch = false;
 		CreateRocketBlast.canBombStatus = false;
 		CreateEnemyFireBall.fireBallStatus = false;
-		CreateMagnet.temp = 0;
+		CreateMagnet.magnetRingCount = 0;
 		DestoryMainEnemy.winningScreen = false;
 		MainMenuButtonsScript.soundStatus = true;
 		AudioListener.pause = false;
@@ -373,7 +373,7 @@ public class GameTests : IDisposable
 		Assert.NotNull(Find("megnetRing"));
 		Run("wait 0.5");
 		Assert.Null(Find("megnetRing"));
-		Assert.Equal(0f, CreateMagnet.temp);
+		Assert.Equal(0f, CreateMagnet.magnetRingCount);
 	}
 
 	[Fact]
