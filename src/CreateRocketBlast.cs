@@ -45,7 +45,7 @@ public class CreateRocketBlast : MonoBehaviour {
 
 	private void setText_Allignment(GUIText GUI1) {
 		// Font scales with width at 40 px per 640 px, e.g. 1280 wide gives 80.
-		float adjusted30PixelsForGUI=40f/640.0f*Screen.width;
-		GUI1.GetComponent<GUIText>().fontSize=Mathf.RoundToInt(adjusted30PixelsForGUI); 
+		float adjusted40PixelsForGUI=40f/640.0f*Screen.width;
+		GUI1.GetComponent<GUIText>().fontSize=Mathf.RoundToInt(adjusted40PixelsForGUI); 
 	}
 }

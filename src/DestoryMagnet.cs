@@ -1,9 +1,9 @@
 using UnityEngine;
 
 public class DestoryMagnet : MonoBehaviour {
-	private GameObject planPosition;
+	private GameObject playerPlane;
 	void Start () {
-		planPosition=GameObject.Find("EnginePlayer");
+		playerPlane=GameObject.Find("EnginePlayer");
 	}
 	
 	// Update is called once per frame
@@ -12,7 +12,7 @@ public class DestoryMagnet : MonoBehaviour {
 		// destroys the ring and resets CreateMagnet.magnetRingCount so a new one can spawn.
 		if(PowerUp.magnetPowerUpStatus){
 			if(PlayerController.playerState){
-				transform.position=new Vector3(planPosition.transform.position.x,planPosition.transform.position.y,-0.02f);
+				transform.position=new Vector3(playerPlane.transform.position.x,playerPlane.transform.position.y,-0.02f);
 				if(PowerUp.magnetCurrentTime+10f>Time.time){
 					PowerUp.magnetPowerUpStatus=true;
 				}else{
@@ -24,7 +24,7 @@ public class DestoryMagnet : MonoBehaviour {
 			CreateMagnet.magnetRingCount=0;
 		}
 		// Removes the ring once the player object is gone.
-		if (planPosition==null) {
+		if (playerPlane==null) {
 			Destroy(gameObject);
 		}
 	}

@@ -91,17 +91,17 @@ public class PlayerController : MonoBehaviour {
 
     void setText_Allignment(GUIText GUI1)
     {
-        float aspectRatio;
+        float screenWidth;
 
         float textFontSize = 40.0f;
         float screenConstant = 640.0f;
 
-        aspectRatio = Screen.width;
+        screenWidth = Screen.width;
 
 
         // Scales the font by screen width against a 640 px reference. At 1280 px wide, 40 * 1280 /
         // 640 = 80.
-        float textFontSizenow = (textFontSize * aspectRatio) / (screenConstant * 1.0f);
+        float textFontSizenow = (textFontSize * screenWidth) / (screenConstant * 1.0f);
         GUI1.GetComponent<GUIText>().fontSize = Mathf.RoundToInt(textFontSizenow);
     }
 

@@ -41,15 +41,15 @@ public class ScoreBoard : MonoBehaviour {
 
     void setText_Allignment(GUIText GUI1)
     {
-        float aspectRatio;
+        float screenWidth;
 
         float textFontSize = 40.0f;
         float screenConstant = 640.0f;
 
-        aspectRatio = Screen.width;
+        screenWidth = Screen.width;
 
 
-        float textFontSizenow = (textFontSize * aspectRatio) / (screenConstant * 1.0f);
+        float textFontSizenow = (textFontSize * screenWidth) / (screenConstant * 1.0f);
         GUI1.GetComponent<GUIText>().fontSize = Mathf.RoundToInt(textFontSizenow);
     }
 }

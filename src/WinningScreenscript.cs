@@ -21,12 +21,12 @@ public class WinningScreenscript : MonoBehaviour {
         setText_Allignment(finalCoin_GUIText);
         setText_Allignment(finalScore_GUIText);
         setText_Allignment(finalDistance_GUIText);
-            Win_Game_SCore();
+            Win_Game_Score();
         }
 	
 	}
 
-    void Win_Game_SCore()
+    void Win_Game_Score()
     {
         // Shows the live statics from PlayerController, so the figures keep following them after
         // the win.
@@ -43,15 +43,15 @@ public class WinningScreenscript : MonoBehaviour {
 
     void setText_Allignment(GUIText GUI1)
     {
-        float aspectRatio;
+        float screenWidth;
 
         float textFontSize = 40.0f;
         float screenConstant = 640.0f;
 
-        aspectRatio = Screen.width;
+        screenWidth = Screen.width;
 
 
-        float textFontSizenow = (textFontSize * aspectRatio) / (screenConstant * 1.0f);
+        float textFontSizenow = (textFontSize * screenWidth) / (screenConstant * 1.0f);
         GUI1.GetComponent<GUIText>().fontSize = Mathf.RoundToInt(textFontSizenow);
     }
 }
