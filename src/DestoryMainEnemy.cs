@@ -144,7 +144,7 @@ public class DestoryMainEnemy : MonoBehaviour
 			Object.Destroy(other.gameObject);
 			// A bullet adds 1, so it takes 1001 bullets to win; a rocket adds 5.
 			numberOfBullet++;
-			if ((float)numberOfBullet > 1000f)
+			if (numberOfBullet > 1000)
 			{
 				winningScreen = true;
 				Object.Instantiate(bigExplosionMainEnemy, new Vector3(base.transform.position.x - 0.5f, base.transform.position.y + 1f, base.transform.position.z), Quaternion.identity);
@@ -161,7 +161,7 @@ public class DestoryMainEnemy : MonoBehaviour
 			SmallExplosionMainEnmy_Method(0.5f, 0.5f, 0.5f);
 			Object.Destroy(other.gameObject);
 			numberOfBullet += 5;
-			if ((float)numberOfBullet > 1000f)
+			if (numberOfBullet > 1000)
 			{
 				winningScreen = true;
 				Object.Instantiate(bigExplosionMainEnemy, new Vector3(base.transform.position.x - 0.5f, base.transform.position.y + 1f, base.transform.position.z), Quaternion.identity);

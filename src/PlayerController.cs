@@ -101,7 +101,7 @@ public class PlayerController : MonoBehaviour {
 
         // Scales the font by screen width against a 640 px reference. At 1280 px wide, 40 * 1280 /
         // 640 = 80.
-        float textFontSizenow = (textFontSize * screenWidth) / (screenConstant * 1.0f);
+        float textFontSizenow = (textFontSize * screenWidth) / screenConstant;
         GUI1.GetComponent<GUIText>().fontSize = Mathf.RoundToInt(textFontSizenow);
     }
 

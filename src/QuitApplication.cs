@@ -37,7 +37,6 @@ public class QuitApplication : MonoBehaviour {
         }
     }
 
-    GameObject temp1;
 	void Update () {
 	
 	}
@@ -61,8 +60,7 @@ public class QuitApplication : MonoBehaviour {
 
             // GameObject.Find sees active objects only, so "popupQuit" must be showing when "no"
             // is released.
-            temp1 = GameObject.Find("popupQuit");
-            temp1.SetActive(false);
+            GameObject.Find("popupQuit").SetActive(false);
 
 			abcd_.SetActive(true);
 			

@@ -36,7 +36,7 @@ public class ScoreCalculation : MonoBehaviour {
         screenWidth = Screen.width;
 
 
-        float textFontSizenow = (textFontSize * screenWidth) / (screenConstant * 1.0f);
+        float textFontSizenow = (textFontSize * screenWidth) / screenConstant;
         GUI1.GetComponent<GUIText>().fontSize = Mathf.RoundToInt(textFontSizenow);
     }
 
